@@ -1,0 +1,25 @@
+using UnityEngine;
+
+public class CoinCollect : MonoBehaviour {
+
+	public GameObject collectPart;
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	/// <summary>
+	/// Only the Player tag collects; other colliders pass through untouched.
+	/// </summary>
+	void OnTriggerEnter (Collider other) {
+		
+		if (other.gameObject.CompareTag ("Player"))
+		{
+			other.gameObject.SendMessage("scoreCoin", SendMessageOptions.DontRequireReceiver);
+			GameObject clone;
+			// The effect is spawned before the coin is destroyed so it still has this position.
+			clone = Instantiate(collectPart, transform.position, transform.rotation);
+			Destroy(gameObject);
+		}
+	}
+}

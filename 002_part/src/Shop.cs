@@ -1,0 +1,27 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds no behaviour of its own.
+/// </summary>
+public class Shop : MonoBehaviour {
+
+	
+	
+	// Use this for initialization
+	void Start () {
+	
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	
+	
+	
+		
+	}
+	
+	
+	
+}
