@@ -52,7 +52,7 @@ public class PlatformController :  MonoBehaviour {
 		keyboardEnabled=false;
 	}
 	
-	void beginGame(){
+	public void beginGame(){
 		
 		canMove = true;
 		
@@ -164,11 +164,11 @@ public class PlatformController :  MonoBehaviour {
 		movement=Vector3.right*howFast;
 	}
 	
-	void makeJump(){
+	public void makeJump(){
 		velocity.y = jumpSpeed;			
 	}
 	
-	void stopJump (){
+	public void stopJump (){
 		// Half the jump speed, 17.5 by default.
 		velocity.y = jumpSpeed*0.5f;
 	}

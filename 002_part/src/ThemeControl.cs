@@ -44,10 +44,10 @@ public class ThemeControl : MonoBehaviour {
 	{
 		
 		currTheme = themesEnum.DAY;
-		updateTheme();
-		// Saved after updateTheme, so scripts reading the preference during the update still see
-		// the old value.
+		// Saved before updateTheme, so scripts reading the preference during the update see the
+		// new value.
 		PlayerPrefs.SetInt("theme", 0);
+		updateTheme();
 		
 	}
 	
@@ -55,23 +55,23 @@ public class ThemeControl : MonoBehaviour {
 	{
 		
 		currTheme = themesEnum.NIGHT;
-		updateTheme();
 		PlayerPrefs.SetInt("theme", 1);
+		updateTheme();
 		
 	}
 	
 	public void setCandy()
 	 {
 	 	currTheme = themesEnum.THEME_3;
-		updateTheme();
 		PlayerPrefs.SetInt("theme", 2);
+		updateTheme();
 	 }
 
 	public void setDungeon()
 	 {
 	 	currTheme = themesEnum.THEME_4;
-		updateTheme();
 		PlayerPrefs.SetInt("theme", 3);
+		updateTheme();
 	 }
 
 

@@ -154,7 +154,7 @@ public class lakitu : MonoBehaviour {
 			//lakitu removes himself
 			stopMoving();
 
-			other.gameObject.BroadcastMessage("gameOver");
+			other.gameObject.BroadcastMessage("death");
 		}
 	}
 

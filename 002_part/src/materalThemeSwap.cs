@@ -38,8 +38,8 @@ public class materalThemeSwap : MonoBehaviour {
 		gameObject.GetComponent<Renderer>().materials[1].mainTexture = top1;
 	}
 	void night(){
-		gameObject.GetComponent<Renderer>().materials[0].mainTexture = side1;
-		gameObject.GetComponent<Renderer>().materials[1].mainTexture = top1;
+		gameObject.GetComponent<Renderer>().materials[0].mainTexture = side2;
+		gameObject.GetComponent<Renderer>().materials[1].mainTexture = top2;
 	}
 	void candy(){
 		if (debugTheme) Debug.Log("start ground candy theme called");

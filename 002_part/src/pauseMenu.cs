@@ -73,6 +73,6 @@ public class pauseMenu : MonoBehaviour {
 	public virtual void exit() {
 		
 		Time.timeScale = 1;
-		Application.LoadLevel("menuTitle");
+		Application.LoadLevel("titleMenu");
 	}
 }

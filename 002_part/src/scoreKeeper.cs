@@ -3,7 +3,6 @@ using System.Collections;
 using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.Scripting;
 using Boo.Lang.Runtime;
 
 [Serializable]

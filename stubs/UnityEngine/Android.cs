@@ -1,0 +1,80 @@
+// Stand-in for Unity's Android bridge (AndroidJavaClass, AndroidJavaObject) and the few Java
+// classes that the share code drives: an Intent, a File, Uri.fromFile and the player's activity,
+// whose startActivity prints the intent. Any other class or method throws, as on a device without it.
+using System;
+using System.Collections.Generic;
+using System.IO;
+
+namespace UnityEngine
+{
+    public class AndroidJavaObject
+    {
+        readonly string className;
+        readonly object value;
+        string action, type;
+        readonly List<(string name, object value)> extras = new List<(string, object)>();
+
+        public AndroidJavaObject(string className, params object[] args)
+        {
+            this.className = className;
+            value = args.Length > 0 ? args[0] : null;
+        }
+
+        public ReturnType Call<ReturnType>(string methodName, params object[] args) => (ReturnType)Run(methodName, args);
+
+        public void Call(string methodName, params object[] args) => Run(methodName, args);
+
+        public ReturnType GetStatic<ReturnType>(string fieldName)
+        {
+            object field = (className, fieldName) switch
+            {
+                ("android.content.Intent", "ACTION_SEND") => "android.intent.action.SEND",
+                ("android.content.Intent", _) when fieldName.StartsWith("EXTRA_") => "android.intent.extra." + fieldName.Substring(6),
+                ("com.unity3d.player.UnityPlayer", "currentActivity") => new AndroidJavaObject("android.app.Activity"),
+                _ => throw Missing(fieldName),
+            };
+            return (ReturnType)field;
+        }
+
+        public ReturnType CallStatic<ReturnType>(string methodName, params object[] args)
+        {
+            if (className == "android.net.Uri" && methodName == "fromFile")
+                return (ReturnType)(object)new AndroidJavaObject("android.net.Uri", "file://" + ((AndroidJavaObject)args[0]).value);
+            throw Missing(methodName);
+        }
+
+        object Run(string methodName, object[] args)
+        {
+            switch (className, methodName)
+            {
+                case ("android.content.Intent", "setAction"):
+                    action = (string)args[0];
+                    return this;
+                case ("android.content.Intent", "setType"):
+                    type = (string)args[0];
+                    return this;
+                case ("android.content.Intent", "putExtra"):
+                    extras.Add(((string)args[0], args[1]));
+                    return this;
+                case ("java.io.File", "exists"):
+                    return File.Exists((string)value);
+                case ("android.app.Activity", "startActivity"):
+                    var intent = (AndroidJavaObject)args[0];
+                    Engine.Print("Intent started: action=" + intent.action + " type=" + intent.type);
+                    foreach (var (name, extra) in intent.extras)
+                        Engine.Print("  " + name + "=" + extra);
+                    return null;
+            }
+            throw Missing(methodName);
+        }
+
+        Exception Missing(string member) => new Exception("java.lang.NoSuchMethodError: " + className + "." + member);
+
+        public override string ToString() => value?.ToString() ?? className;
+    }
+
+    public class AndroidJavaClass : AndroidJavaObject
+    {
+        public AndroidJavaClass(string className) : base(className) { }
+    }
+}
