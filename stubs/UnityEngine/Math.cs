@@ -102,7 +102,7 @@ namespace UnityEngine
         static float Degrees(double radians)
         {
             double d = Math.Round(radians * 180 / Math.PI, 4) % 360;
-            return (float)(d < 0 ? d + 360 : d);
+            return (float)(d < 0 ? d + 360 : d) + 0f;
         }
 
         public static Quaternion operator *(Quaternion a, Quaternion b)

@@ -1,0 +1,40 @@
+// Drives a fresh host with its own data folder, as a player would, and reads the results back.
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public class Play
+{
+    public readonly Host Host;
+    public readonly string Data = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
+
+    public Play(params string[] args)
+    {
+        Host = new Host(args.Concat(new[] { "--data", Data }).ToArray());
+    }
+
+    // Runs host commands, one a line.
+    public Play Do(string commands)
+    {
+        foreach (var line in commands.Split('\n'))
+            Host.Run(line);
+        return this;
+    }
+
+    public static GameObject Obj(string name) => Engine.Find(name);
+
+    public static T Get<T>(string name) => Engine.Find(name).GetComponent<T>();
+
+    public bool Printed(string text) => Host.Output.Any(line => line.Contains(text));
+
+    public int Count(string text) => Host.Output.Count(line => line.Contains(text));
+
+    // A private field of a script, as the inspector's debug view shows it.
+    public static object Private(object target, string field)
+        => target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
+}
