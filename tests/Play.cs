@@ -13,8 +13,14 @@ public class Play
     public readonly Host Host;
     public readonly string Data = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
 
-    public Play(params string[] args)
+    public Play(params string[] args) : this(null, args) { }
+
+    // A host started with these key=value lines already saved in its PlayerPrefs.
+    public Play(string[] prefs, string[] args)
     {
+        Directory.CreateDirectory(Data);
+        if (prefs != null)
+            File.WriteAllLines(Path.Combine(Data, "prefs.txt"), prefs);
         Host = new Host(args.Concat(new[] { "--data", Data }).ToArray());
     }
 

@@ -54,12 +54,16 @@ namespace ChartboostSDK
 
         static bool Offline => Environment.GetEnvironmentVariable("CHARTBOOST_OFFLINE") == "1";
 
-        // The ad service forgets its ads with the app: the host calls this for a fresh start.
+        // The ad service forgets its ads and listeners with the app, for a fresh start.
         public static void Reset()
         {
             interstitials.Clear();
             videos.Clear();
             autoCache = true;
+            didDismissInterstitial = didDismissRewardedVideo = null;
+            didCompleteRewardedVideo = null;
+            didFailToLoadInterstitial = didFailToLoadRewardedVideo = null;
+            shouldDisplayInterstitial = shouldDisplayRewardedVideo = null;
         }
 
         public static void setAutoCacheAds(bool value)
