@@ -41,6 +41,8 @@ public class PlayTests
         Assert.True(Position("dude").x > 4);
         Assert.Equal(90, Play.Obj("turtle0").transform.eulerAngles.y, 2);
         Assert.Equal("run", Play.Get<Animation>("turtle0").playing);
+        Assert.Equal("run", Play.Get<Animation>("monster").playing);
+        Assert.Equal("right", Play.Get<PackedSprite>("sprite").animationShown);
         play.Do("touch 900 300\nframes 5");
         Assert.True(Position("dude").y > 0);
         float x = Position("dude").x;
