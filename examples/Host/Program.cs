@@ -28,6 +28,7 @@ public class Host
                 height = int.Parse(size[1]);
             }
         }
+        CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
         Engine.Output = line =>
         {
             Output.Add(line);
@@ -42,7 +43,6 @@ public class Host
 
     public static void Main(string[] args)
     {
-        CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture;
         var host = new Host(args);
         string line;
         while (!Engine.quitting && (line = Console.ReadLine()) != null)

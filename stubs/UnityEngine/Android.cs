@@ -14,8 +14,12 @@ namespace UnityEngine
         string action, type;
         readonly List<(string name, object value)> extras = new List<(string, object)>();
 
+        static readonly string[] known = { "android.content.Intent", "java.io.File", "android.net.Uri", "com.unity3d.player.UnityPlayer", "android.app.Activity" };
+
         public AndroidJavaObject(string className, params object[] args)
         {
+            if (Array.IndexOf(known, className) < 0)
+                throw new Exception("java.lang.ClassNotFoundException: " + className);
             this.className = className;
             value = args.Length > 0 ? args[0] : null;
         }
