@@ -54,6 +54,7 @@ public static class Scenes
     static AudioSource Sound(string name) => Add<AudioSource>(Obj(name));
     static ParticleSystem Particles(string name) => Add<ParticleSystem>(Obj(name));
     static GameObject Lit(string name) => Add<Light>(Obj(name)).gameObject;
+    static GameObject Inset(string name) => Add<GUITexture>(Obj(name), g => g.pixelInset = new Rect(10, 0, 100, 100)).gameObject;
     static Texture[] Textures(string name, int count) => Enumerable.Range(1, count).Select(i => new Texture { name = name + i }).ToArray<Texture>();
     static GameObject[] Objs(string name, int count, Func<int, GameObject> make) => Enumerable.Range(0, count).Select(make).ToArray();
 
@@ -350,11 +351,9 @@ public static class Scenes
         Add<BGloader>(background, b => (b.bg1, b.bg2, b.bg3, b.bg4, b.bg5) = (backgrounds[0], backgrounds[1], backgrounds[2], backgrounds[3], backgrounds[4]));
 
         // Screen layout.
-        foreach (var name in new[] { "resizeButton", "resizeLeft", "jumpButton" })
-            Add<GUITexture>(Obj(name), g => g.pixelInset = new Rect(10, 0, 100, 100));
-        Add<buttonresize>(Engine.Find("resizeButton"));
-        Add<buttonResizeLeft>(Engine.Find("resizeLeft"));
-        Add<buttonResizeRight>(Engine.Find("jumpButton"), b => b.jumpbutton = true);
+        Add<buttonresize>(Inset("resizeButton"));
+        Add<buttonResizeLeft>(Inset("resizeLeft"));
+        Add<buttonResizeRight>(Inset("jumpButton"), b => b.jumpbutton = true);
 
         // The character and hat shop.
         Add<CharacterSelect>(Obj("shop"), s =>

@@ -327,7 +327,7 @@ namespace UnityEngine
 
         internal static void Cancel(MonoBehaviour mb, string method)
         {
-            foreach (var i in invokes.Where(i => i.owner == (object)mb && (method == null || i.method == method)))
+            foreach (var i in invokes.Where(i => i.owner == (object)mb && i.method == method))
                 i.done = true;
         }
 
@@ -493,10 +493,7 @@ namespace UnityEngine
                     i.done = true;
                 if (i.done || time < i.at - 1e-6)
                     continue;
-                if (i.rate > 0)
-                    i.at += i.rate;
-                else
-                    i.done = true;
+                i.at += i.rate;
                 if (i.owner.gameObject.activeInHierarchy)
                     Message(i.owner, i.method);
             }

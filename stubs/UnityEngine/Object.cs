@@ -197,7 +197,6 @@ namespace UnityEngine
             }
         }
 
-        public int childCount => children.Count;
         public Transform GetChild(int index) => children[index];
         public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
 
@@ -244,12 +243,8 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine(string methodName) => Engine.StartRoutine(this, Engine.Call(this, methodName, null, false) as IEnumerator);
 
-        public void Invoke(string methodName, float time) => Engine.Schedule(this, methodName, time, -1);
-
         public void InvokeRepeating(string methodName, float time, float repeatRate) => Engine.Schedule(this, methodName, time, repeatRate);
 
         public void CancelInvoke(string methodName) => Engine.Cancel(this, methodName);
-
-        public void CancelInvoke() => Engine.Cancel(this, null);
     }
 }

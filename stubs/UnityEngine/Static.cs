@@ -8,7 +8,7 @@ using System.Linq;
 namespace UnityEngine
 {
     public enum RuntimePlatform { IPhonePlayer = 8, Android = 11 }
-    public enum KeyCode { Return = 13, Escape = 27, Space = 32, UpArrow = 273, DownArrow = 274, RightArrow = 275, LeftArrow = 276 }
+    public enum KeyCode { Escape = 27, Space = 32, RightArrow = 275 }
     public enum TouchPhase { Began, Stationary }
 
     public struct Touch
@@ -21,7 +21,6 @@ namespace UnityEngine
     {
         public static float timeScale = 1;
         public static float deltaTime { get; internal set; }
-        public static float time => (float)Engine.time;
     }
 
     public static class Physics
