@@ -3,20 +3,19 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Play;
 
 public class MenuTests
 {
     // A round from the start of the app, ended by a spikey.
     static Play Dead(params string[] prefs) => new Play(prefs, new string[0]).Do("frames 40\nclick dude scoreKeeper.beginGame\nenter spikey dude\nframes 10");
 
-    static bool Active(string name) => Play.Obj(name).activeSelf;
-
     static Play Restart(Play play) => play.Do("click adsController AdsController.Restart\nframes 50\nclick dude scoreKeeper.beginGame\nenter spikey dude\nframes 10");
 
     [Fact]
     public void Pause_menu_by_escape_by_backgrounding_and_by_its_buttons()
     {
-        var play = new Play("--scene", "controls2").Do("frames 1\nkey Escape");
+        var play = Level().Do("key Escape");
         Assert.False(Active("retryButton"));
         Assert.False(Active("pausePanel"));
         play.Do("click dude scoreKeeper.beginGame\nframes 31\nkey Escape");
@@ -139,7 +138,7 @@ public class MenuTests
         Restart(play);
         Assert.True(Active("rewardButton"));
 
-        play = new Play(new[] { "rewardtracker=6", "DidShowRewardedAd=1" }, new[] { "--scene", "controls2" }).Do("frames 1");
+        play = Level("rewardtracker=6", "DidShowRewardedAd=1");
         for (int i = 0; i < 100; i++)
             play.Do("click adsController AdsController.ShowButtonIfCached");
         Assert.InRange(play.Count("reward tracker randomly selected"), 1, 40);
@@ -149,7 +148,7 @@ public class MenuTests
     [Fact]
     public void Free_coins_give_50_and_wait_ten_minutes()
     {
-        var play = new Play("--scene", "controls2").Do("frames 1");
+        var play = Level();
         var text = Play.Get<Text>("freeCoinsText");
         var button = Play.Get<Button>("freeCoinsButton");
         Assert.Equal("Free coins!", text.text);
@@ -165,7 +164,7 @@ public class MenuTests
         play.Do("frames 108");
         Assert.False(Active("freeCoinsUI"));
 
-        new Play(new[] { "year=2001", "month=1", "day=1", "rewardIntervalIndex=2" }, new[] { "--scene", "controls2" }).Do("frames 1");
+        Level("year=2001", "month=1", "day=1", "rewardIntervalIndex=2");
         Assert.Equal("Free coins!", Play.Get<Text>("freeCoinsText").text);
     }
 
@@ -175,7 +174,7 @@ public class MenuTests
         int[] minutes = { 10, 30, 180, 480 };
         for (int index = 0; index < 4; index++)
         {
-            new Play(new[] { "rewardIntervalIndex=" + index }, new[] { "--scene", "controls2" }).Do("frames 1\nclick timer TimerController.RewardGold");
+            Level("rewardIntervalIndex=" + index).Do("click timer TimerController.RewardGold");
             var next = new DateTime(PlayerPrefs.GetInt("year"), PlayerPrefs.GetInt("month"), PlayerPrefs.GetInt("day"),
                 PlayerPrefs.GetInt("hours"), PlayerPrefs.GetInt("minutes"), PlayerPrefs.GetInt("seconds"));
             Assert.InRange((next - DateTime.Now).TotalMinutes, minutes[index] - 0.1, minutes[index]);

@@ -24,6 +24,9 @@ public class Play
         Host = new Host(args.Concat(new[] { "--data", Data }).ToArray());
     }
 
+    // The game scene after its first frame, with these PlayerPrefs saved before it started.
+    public static Play Level(params string[] prefs) => new Play(prefs, new[] { "--scene", "controls2" }).Do("frames 1");
+
     // Runs host commands, one a line.
     public Play Do(string commands)
     {
@@ -33,6 +36,10 @@ public class Play
     }
 
     public static GameObject Obj(string name) => Engine.Find(name);
+
+    public static bool Active(string name) => Engine.Find(name).activeSelf;
+
+    public static int Clones(string name) => Engine.Objects.Count(g => g.name == name + "(Clone)");
 
     public static T Get<T>(string name) => Engine.Find(name).GetComponent<T>();
 

@@ -2,19 +2,18 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Play;
 
 public class PlayTests
 {
-    public static Play Begun() => new Play("--scene", "controls2").Do("frames 1\nclick dude scoreKeeper.beginGame\nframes 31");
+    public static Play Begun() => Level().Do("click dude scoreKeeper.beginGame\nframes 31");
 
     static Vector3 Position(string name) => Play.Obj(name).transform.position;
-
-    static int Clones(string name) => Engine.Objects.Count(g => g.name == name + "(Clone)");
 
     [Fact]
     public void Begin_game_moves_the_start_buttons_out_and_lets_the_player_move()
     {
-        var play = new Play("--scene", "controls2").Do("frames 1\nkey RightArrow 10\nkey Space\ntouch 100 300 10\nframes 20");
+        var play = Level().Do("key RightArrow 10\nkey Space\ntouch 100 300 10\nframes 20");
         Assert.Equal(Vector3.zero, Position("dude"));
         play.Do("click dude scoreKeeper.beginGame");
         Assert.True(play.Printed("begin Game Called"));
@@ -56,14 +55,14 @@ public class PlayTests
     [Fact]
     public void Endless_platforms_spawn_step_by_step_for_the_player_only()
     {
-        new Play("--scene", "controls2").Do("frames 1\nenter loaderTrigger dude");
+        Level().Do("enter loaderTrigger dude");
         var platform = Play.Obj("platform(Clone)");
         Assert.True(platform.activeSelf);
         Assert.Equal(new Vector3(80, 180, 0), platform.transform.position);
-        new Play("--scene", "controls2").Do("frames 1\nenter loaderTrigger dude\nenter loaderTrigger dude\nenter loaderTrigger lakitu");
+        Level().Do("enter loaderTrigger dude\nenter loaderTrigger dude\nenter loaderTrigger lakitu");
         Assert.Equal(new Vector3(120, 210, 0), Position("flagPlatform(Clone)"));
         Assert.Equal(2, Play.Get<Loader>("loader").count);
-        new Play("--scene", "controls2").Do("frames 1\nenter loaderTrigger dude\nenter loaderTrigger dude\nenter flagLoaderTrigger dude");
+        Level().Do("enter loaderTrigger dude\nenter loaderTrigger dude\nenter flagLoaderTrigger dude");
         Assert.Contains(Engine.Objects, g => g.name == "platform(Clone)" && g.transform.position.Equals(new Vector3(160, 290, 0)));
     }
 
@@ -136,7 +135,7 @@ public class PlayTests
     [Fact]
     public void Pop_up_ground_drops_a_gold_coin_about_one_time_in_fifteen_above_itself()
     {
-        var play = new Play("--scene", "controls2").Do("frames 1");
+        var play = Level();
         for (int i = 0; i < 150; i++)
             play.Do("enter popUpGround dude");
         Assert.Equal(0, Clones("GoldCoin"));

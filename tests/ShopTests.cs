@@ -2,13 +2,10 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Play;
 
 public class ShopTests
 {
-    static Play Shop(params string[] prefs) => new Play(prefs, new[] { "--scene", "controls2" }).Do("frames 1");
-
-    static bool Active(string name) => Play.Obj(name).activeSelf;
-
     static string Text(string name) => Play.Get<Text>(name).text;
 
     static float Shade(string mesh) => Play.Get<Renderer>(mesh).material.color.r;
@@ -18,7 +15,7 @@ public class ShopTests
     [Fact]
     public void Shop_opens_sells_a_turtle_and_a_hat_and_closes()
     {
-        var play = Shop();
+        var play = Level();
         Assert.True(Active("turtle0") && Active("topTurtle0"));
         Assert.Equal(0, PlayerPrefs.GetInt("theme"));
         play.Do("click shop CharacterSelect.ExpandWindow");
@@ -75,7 +72,7 @@ public class ShopTests
     [Fact]
     public void Shop_prices_the_items_by_tier_and_only_a_saved_1_unlocks()
     {
-        var play = Shop("RedTurtle=2");
+        var play = Level("RedTurtle=2");
         int[] turtles = { 50, 100, 100, 100, 150, 150, 150, 200, 150, 150 };
         for (int i = 1; i < 10; i++)
         {
@@ -96,7 +93,7 @@ public class ShopTests
     [Fact]
     public void Shop_places_a_hat_at_its_prefab_offset_under_the_head()
     {
-        Shop("Top1Hat=1").Do("click shop CharacterSelect.ApplyHat 0\nframes 1");
+        Level("Top1Hat=1").Do("click shop CharacterSelect.ApplyHat 0\nframes 1");
         var hat = Play.Obj("turtle0Head").transform.GetChild(0);
         Assert.Equal("(0, 1.5, 0.5)", hat.localPosition.ToString());
         Assert.Equal("(0.5, 0.5, 0.5)", hat.localScale.ToString());
@@ -107,7 +104,7 @@ public class ShopTests
     public void Shop_turtles_pick_day_night_candy_and_dungeon()
     {
         var prefs = new[] { "GreenTurtle", "RedTurtle", "PinkTurtle", "IceTurtle", "PeppermintTurtle", "GirlCandyTurtle", "CookieTurtle", "LavaTurtle", "SkeletonTurtle", "WizardTurtle" };
-        var play = Shop(prefs.Select(p => p + "=1").ToArray());
+        var play = Level(prefs.Select(p => p + "=1").ToArray());
         int[] themes = { 0, 0, 1, 1, 2, 2, 2, 3, 3, 3 };
         for (int i = 0; i < 10; i++)
         {

@@ -2,16 +2,11 @@ using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Play;
 
 public class WorldTests
 {
-    static Play Level(params string[] prefs) => new Play(prefs, new[] { "--scene", "controls2" }).Do("frames 1");
-
-    static bool Active(string name) => Play.Obj(name).activeSelf;
-
     static string Texture(string name, int slot = 0) => Play.Get<Renderer>(name).materials[slot].mainTexture.name;
-
-    static int Clones(string name) => Engine.Objects.Count(g => g.name == name + "(Clone)");
 
     static string Inset(string name) => Play.Get<GUITexture>(name).pixelInset.ToString();
 

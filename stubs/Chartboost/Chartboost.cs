@@ -97,33 +97,33 @@ namespace ChartboostSDK
                 videos.Add(location);
         }
 
+        // A ready ad that the game lets through is printed and used up (kept while auto-caching).
+        static bool Show(HashSet<CBLocation> ready, Func<CBLocation, bool> shouldDisplay,
+            Action<CBLocation, CBImpressionError> failed, CBLocation location, string kind)
+        {
+            if (!ready.Contains(location))
+            {
+                failed?.Invoke(location, CBImpressionError.NoAdFound);
+                return false;
+            }
+            if (shouldDisplay != null && !shouldDisplay(location))
+                return false;
+            Engine.Print("Ad shown: " + kind + " at " + location);
+            if (!autoCache)
+                ready.Remove(location);
+            return true;
+        }
+
         public static void showInterstitial(CBLocation location)
         {
-            if (!interstitials.Contains(location))
-            {
-                didFailToLoadInterstitial?.Invoke(location, CBImpressionError.NoAdFound);
-                return;
-            }
-            if (shouldDisplayInterstitial != null && !shouldDisplayInterstitial(location))
-                return;
-            Engine.Print("Ad shown: interstitial at " + location);
-            if (!autoCache)
-                interstitials.Remove(location);
-            didDismissInterstitial?.Invoke(location);
+            if (Show(interstitials, shouldDisplayInterstitial, didFailToLoadInterstitial, location, "interstitial"))
+                didDismissInterstitial?.Invoke(location);
         }
 
         public static void showRewardedVideo(CBLocation location)
         {
-            if (!videos.Contains(location))
-            {
-                didFailToLoadRewardedVideo?.Invoke(location, CBImpressionError.NoAdFound);
+            if (!Show(videos, shouldDisplayRewardedVideo, didFailToLoadRewardedVideo, location, "rewarded video"))
                 return;
-            }
-            if (shouldDisplayRewardedVideo != null && !shouldDisplayRewardedVideo(location))
-                return;
-            Engine.Print("Ad shown: rewarded video at " + location);
-            if (!autoCache)
-                videos.Remove(location);
             int.TryParse(Environment.GetEnvironmentVariable("CHARTBOOST_REWARD"), out int reward);
             didCompleteRewardedVideo?.Invoke(location, reward > 0 ? reward : 10);
             didDismissRewardedVideo?.Invoke(location);
