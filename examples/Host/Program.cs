@@ -132,11 +132,7 @@ public class Host
         var target = Object(string.Join(" ", words.Take(at)));
         var names = words[at].Split('.');
         var component = target.GetComponent(names[0]) as MonoBehaviour ?? throw new ArgumentException(target.name + " has no " + names[0]);
-        MethodInfo method = null;
-        for (var t = component.GetType(); method == null && t != null; t = t.BaseType)
-            method = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly).FirstOrDefault(m => m.Name == names[1]);
-        if (method == null)
-            throw new ArgumentException(names[0] + " has no method " + names[1]);
+        var method = Engine.Method(component.GetType(), names[1]) ?? throw new ArgumentException(names[0] + " has no method " + names[1]);
         var parameters = method.GetParameters();
         var args = parameters.Length == 0 ? null
             : new[] { Convert.ChangeType(string.Join(" ", words.Skip(at + 1)), parameters[0].ParameterType, CultureInfo.InvariantCulture) };

@@ -228,7 +228,7 @@ namespace UnityEngine
         }
 
         // The script method of that name, public or not, in the class or a base class.
-        static MethodInfo Method(Type type, string name)
+        public static MethodInfo Method(Type type, string name)
         {
             if (methods.TryGetValue((type, name), out var found))
                 return found;
