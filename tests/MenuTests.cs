@@ -161,8 +161,9 @@ public class MenuTests
         Assert.Equal("Free Coins: 00:09:59", text.text);
         Assert.False(button.interactable);
         Assert.Equal(1, PlayerPrefs.GetInt("rewardIntervalIndex"));
-        play.Do("frames 108");
+        play.Do("frames 108\nenter coin dude");
         Assert.False(Active("freeCoinsUI"));
+        Assert.Equal(51, PlayerPrefs.GetInt("coins"));
 
         Level("year=2001", "month=1", "day=1", "rewardIntervalIndex=2");
         Assert.Equal("Free coins!", Play.Get<Text>("freeCoinsText").text);

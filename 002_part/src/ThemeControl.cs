@@ -80,6 +80,7 @@ public class ThemeControl : MonoBehaviour {
 		// picks day or night at random
 		int ilol = (int) Random.Range(0.0f, 1.9f);
 		currTheme = (themesEnum)ilol;
+		PlayerPrefs.SetInt("theme", ilol);
 		updateTheme();
 	}
 

@@ -138,7 +138,7 @@ public class scoreKeeper : MonoBehaviour
 	}
 
 	public virtual void scoreCoin() {
-		this.coinScore++;
+		this.coinScore = PlayerPrefs.GetInt("coins") + 1;
 		this.coinsUiText.text = ((string)RuntimeServices.op_Addition("", this.coinScore));
 		// Coins are saved on every pickup, so they are kept even if no death follows.
 		PlayerPrefs.SetInt("coins", this.coinScore);
