@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -41,11 +42,10 @@ public class TitleTests
     [Fact]
     public void Music_menu_music_goes_the_jukebox_picks_and_game_and_lobby_music_swap()
     {
-        var play = new Play("--scene", "titleMenu").Do("load controls2\nframes 1");
+        new Play("--scene", "titleMenu").Do("load controls2\nframes 1");
         Assert.Null(Play.Obj("menuMusic"));
-        play.Do("click jukeBox jukeBox.s3");
-        for (int i = 1; i <= 8; i++)
-            Assert.Equal(i == 3, Play.Obj("song" + i).activeSelf);
+        var play = new Play().Do("frames 40\nclick jukeBox jukeBox.s3\nclick pauseMenu pauseMenu.restart\nframes 2");
+        Assert.Equal(new[] { "song3" }, Engine.Objects.Where(g => g.name.StartsWith("song") && g.activeSelf).Select(g => g.name));
         var lobby = Play.Get<AudioSource>("music_lobby");
         var game = Play.Get<AudioSource>("music_gamePlay");
         play.Do("click dude scoreKeeper.beginGame");

@@ -36,8 +36,10 @@ public class WorldTests
         }
         for (int i = 0; i < 10; i++)
         {
-            play.Do("click themeControl ThemeControl.randomTheme");
-            Assert.True(Play.Get<ThemeControl>("themeControl").currTheme <= ThemeControl.themesEnum.NIGHT);
+            play.Do("click themeControl ThemeControl.setCandy\nclick themeControl ThemeControl.randomTheme");
+            var drawn = Play.Get<ThemeControl>("themeControl").currTheme;
+            Assert.True(drawn <= ThemeControl.themesEnum.NIGHT);
+            OnlyActive(lights[(int)drawn], lights);
         }
         play.Do("click themeControl ThemeControl.UILight");
         OnlyActive("characterLight", lights);
@@ -51,6 +53,7 @@ public class WorldTests
         play.Do("frames 1");
         Assert.Equal(1, PlayerPrefs.GetInt("theme"));
         Assert.True(Active("itemsNight"));
+        OnlyActive("light2", lights);
         OnlyActive("bg3", "bg1", "bg2", "bg3", "bg4", "bg5");
         Level();
         OnlyActive("none", "bg1", "bg2", "bg3", "bg4", "bg5");
@@ -125,7 +128,7 @@ public class WorldTests
         var controller = Play.Get<PlatformController>("dude");
         play.Do("enter head breakBlock");
         Assert.Equal(17.5f, ((Vector3)Play.Private(controller, "velocity")).y);
-        play.Do("enter foot baddie");
+        play.Do("enter baddieTrigger dude\nenter foot baddie");
         Assert.Equal(35f, ((Vector3)Play.Private(controller, "velocity")).y);
 
         play.Do("enter snowball dude\nenter star dude\nframes 11");

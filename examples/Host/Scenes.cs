@@ -64,6 +64,14 @@ public static class Scenes
         var music = Obj("menuMusic2");
         Add<menuMusic2>(music, m => m.music = Add<AudioSource>(music));
         Add<ads>(Obj("_microManager"));
+        // jukeBox keeps itself across loads, so it lives in the scene that loads once.
+        var jukeBoxObject = Obj("jukeBox");
+        var songs = Objs("song", 8, i => Obj("song" + (i + 1), jukeBoxObject, active: i == 0));
+        Add<jukeBox>(jukeBoxObject, j =>
+        {
+            j.song1 = songs[0]; j.song2 = songs[1]; j.song3 = songs[2]; j.song4 = songs[3];
+            j.song5 = songs[4]; j.song6 = songs[5]; j.song7 = songs[6]; j.song8 = songs[7];
+        });
     }
 
     static void TitleMenu()
@@ -201,13 +209,6 @@ public static class Scenes
         Add<AudioSource>(gamePlayMusic);
         var gameMusicObject = Obj("gameMusic");
         Add<gameMusic>(gameMusicObject, g => g.music = Add<AudioSource>(gameMusicObject));
-        var jukeBoxObject = Obj("jukeBox");
-        var songs = Objs("song", 8, i => Obj("song" + (i + 1), jukeBoxObject, active: i == 0));
-        Add<jukeBox>(jukeBoxObject, j =>
-        {
-            j.song1 = songs[0]; j.song2 = songs[1]; j.song3 = songs[2]; j.song4 = songs[3];
-            j.song5 = songs[4]; j.song6 = songs[5]; j.song7 = songs[6]; j.song8 = songs[7];
-        });
 
         Add<PlatformController>(dude, p =>
         {
@@ -308,6 +309,49 @@ public static class Scenes
         Add<Renderer>(scroller);
         Add<UVScrollerAnimation2>(scroller, u => { u.target = dude.transform; u.character = character; });
 
+        // The character and hat shop. Built before the themes and lights, so that their Start, which
+        // applies the saved theme and its game light, comes after the shop's, which ends on the UI light.
+        Add<CharacterSelect>(Obj("shop"), s =>
+        {
+            s.TopTurtleArray = Objs("topTurtle", 10, i => Obj("topTurtle" + i, active: i == 0));
+            s.TurtleHeadsShop = s.TopTurtleArray.Select(t => Obj(t.name + "Head", t)).ToArray();
+            s.TurtlesOnButtonsArray = Objs("buttonTurtle", 10, i =>
+            {
+                var button = Obj("buttonTurtle" + i);
+                Add<Renderer>(Obj("buttonTurtleMesh" + i, button));
+                return button;
+            });
+            s.TurtlesInPlayArray = playTurtles;
+            s.TurtleHeadsPlay = playHeads;
+            s.Hats = Objs("hatButton", 12, i =>
+            {
+                var button = Obj("hatButton" + i, tag: "hat");
+                Add<Renderer>(Obj("hatButtonMesh" + i, button));
+                return button;
+            });
+            s.HatPrefabs = hatPrefabs;
+            s.HatPoint = Obj("hatPoint");
+            s.ScrollView = Obj("scrollView");
+            s.ScrollingCanvas = Add<Canvas>(Obj("scrollingCanvas"));
+            s.MainCanvas = canvas;
+            s.AuxCanvas = Add<Canvas>(Obj("auxCanvas"));
+            s.NotEnoughCoinsPopUp = Img("notEnoughCoinsPopUp", false);
+            s.PurchasePopUp = Img("purchasePopUp");
+            s.LockedButton = Btn("lockedButton");
+            s.PlayCharacterButton = Btn("playCharacterButton");
+            s.PurchaseButton = Btn("purchaseButton");
+            s.CloseButton = Btn("closeButton");
+            s.CheckButton = Btn("checkButton");
+            s.CoinIcon = Img("coinIcon");
+            s.PriceTag = Img("priceTag");
+            s.PriceTagText = Label("priceTagText");
+            s.PurchaseText = Label("purchaseText");
+            s.CoinLabel = Label("coinLabel");
+            s.MainCoinLabel = coinsText;
+            s.MainCam = camera;
+            s.MenuCam = Add<Camera>(Obj("menuCamera"));
+        });
+
         // Themes and lights.
         var themeControl = Add<ThemeControl>(Obj("themeControl", tag: "themeControl"), t =>
         {
@@ -354,47 +398,5 @@ public static class Scenes
         Add<buttonresize>(Inset("resizeButton"));
         Add<buttonResizeLeft>(Inset("resizeLeft"));
         Add<buttonResizeRight>(Inset("jumpButton"), b => b.jumpbutton = true);
-
-        // The character and hat shop.
-        Add<CharacterSelect>(Obj("shop"), s =>
-        {
-            s.TopTurtleArray = Objs("topTurtle", 10, i => Obj("topTurtle" + i, active: i == 0));
-            s.TurtleHeadsShop = s.TopTurtleArray.Select(t => Obj(t.name + "Head", t)).ToArray();
-            s.TurtlesOnButtonsArray = Objs("buttonTurtle", 10, i =>
-            {
-                var button = Obj("buttonTurtle" + i);
-                Add<Renderer>(Obj("buttonTurtleMesh" + i, button));
-                return button;
-            });
-            s.TurtlesInPlayArray = playTurtles;
-            s.TurtleHeadsPlay = playHeads;
-            s.Hats = Objs("hatButton", 12, i =>
-            {
-                var button = Obj("hatButton" + i, tag: "hat");
-                Add<Renderer>(Obj("hatButtonMesh" + i, button));
-                return button;
-            });
-            s.HatPrefabs = hatPrefabs;
-            s.HatPoint = Obj("hatPoint");
-            s.ScrollView = Obj("scrollView");
-            s.ScrollingCanvas = Add<Canvas>(Obj("scrollingCanvas"));
-            s.MainCanvas = canvas;
-            s.AuxCanvas = Add<Canvas>(Obj("auxCanvas"));
-            s.NotEnoughCoinsPopUp = Img("notEnoughCoinsPopUp", false);
-            s.PurchasePopUp = Img("purchasePopUp");
-            s.LockedButton = Btn("lockedButton");
-            s.PlayCharacterButton = Btn("playCharacterButton");
-            s.PurchaseButton = Btn("purchaseButton");
-            s.CloseButton = Btn("closeButton");
-            s.CheckButton = Btn("checkButton");
-            s.CoinIcon = Img("coinIcon");
-            s.PriceTag = Img("priceTag");
-            s.PriceTagText = Label("priceTagText");
-            s.PurchaseText = Label("purchaseText");
-            s.CoinLabel = Label("coinLabel");
-            s.MainCoinLabel = coinsText;
-            s.MainCam = camera;
-            s.MenuCam = Add<Camera>(Obj("menuCamera"));
-        });
     }
 }

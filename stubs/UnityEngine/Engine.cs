@@ -433,11 +433,13 @@ namespace UnityEngine
         public static void Contact(GameObject a, GameObject b, bool enter)
         {
             string message = enter ? "OnTriggerEnter" : "OnTriggerExit";
+            // An inactive object has no contacts.
+            if (!a.activeInHierarchy || !b.activeInHierarchy)
+                return;
             Collider colliderA = ColliderOf(a), colliderB = ColliderOf(b);
             foreach (var (target, other) in new[] { (a, colliderB), (b, colliderA) })
-                if (target.activeInHierarchy)
-                    foreach (var mb in target.GetComponents<MonoBehaviour>())
-                        Message(mb, message, other);
+                foreach (var mb in target.GetComponents<MonoBehaviour>())
+                    Message(mb, message, other);
         }
 
         static Collider ColliderOf(GameObject go) => go.GetComponent<Collider>() ?? go.AddComponent<Collider>();
