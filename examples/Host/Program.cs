@@ -141,7 +141,7 @@ public class Host
 
     void Show(GameObject go)
     {
-        Engine.Output($"{go.name} tag={go.tag} active={go.activeInHierarchy} position={go.transform.position} rotation={go.transform.eulerAngles}");
+        Engine.Output($"{go.name} tag={go.tag} active={go.activeInHierarchy} position={go.transform.position} rotation={go.transform.eulerAngles} scale={go.transform.localScale}");
         foreach (var component in go.GetComponents<Component>().Where(c => !(c is Transform)))
         {
             var type = component.GetType();
@@ -157,6 +157,7 @@ public class Host
     static string Text(object value) => value switch
     {
         null => "null",
+        Material m => m ? $"{m.name} (color={m.color} texture={Text(m.mainTexture)} offset={m.mainTextureOffset})" : "null",
         UnityEngine.Object o => o ? o.name : "null",
         Array array => "[" + string.Join(", ", array.Cast<object>().Select(Text)) + "]",
         _ => value.ToString(),
