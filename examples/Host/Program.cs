@@ -157,7 +157,7 @@ public class Host
     static string Text(object value) => value switch
     {
         null => "null",
-        Material m => m ? $"{m.name} (color={m.color} texture={Text(m.mainTexture)} offset={m.mainTextureOffset})" : "null",
+        Material m when m => $"{m.name} (color={m.color} texture={Text(m.mainTexture)} offset={m.mainTextureOffset})",
         UnityEngine.Object o => o ? o.name : "null",
         Array array => "[" + string.Join(", ", array.Cast<object>().Select(Text)) + "]",
         _ => value.ToString(),

@@ -432,10 +432,10 @@ namespace UnityEngine
         // The host's physics: b's collider touches a's trigger.
         public static void Contact(GameObject a, GameObject b, bool enter)
         {
-            string message = enter ? "OnTriggerEnter" : "OnTriggerExit";
             // An inactive object has no contacts.
             if (!a.activeInHierarchy || !b.activeInHierarchy)
                 return;
+            string message = enter ? "OnTriggerEnter" : "OnTriggerExit";
             Collider colliderA = ColliderOf(a), colliderB = ColliderOf(b);
             foreach (var (target, other) in new[] { (a, colliderB), (b, colliderA) })
                 foreach (var mb in target.GetComponents<MonoBehaviour>())
