@@ -340,8 +340,9 @@ public class CharacterSelect : MonoBehaviour
         // The index must be below Top1Hat. A hat index here would pick a hat name.
         selectedItemId = Enum.GetName(typeof(PurchasableItems), index);
 
-        //remove the hat so no conflicts
-        PlayerPrefs.SetInt("SelectedHat", -1);
+        //remove the hat so no conflicts, unless the turtle is only previewed
+        if (isItemUnlocked(selectedItemId))
+            PlayerPrefs.SetInt("SelectedHat", -1);
 
         //update the price if it needs to be purchased
         if (!isItemUnlocked(selectedItemId))
@@ -408,7 +409,7 @@ public class CharacterSelect : MonoBehaviour
         {
             foreach (Transform childTransform in head.transform)
             {
-                if (childTransform.gameObject.tag == "hat")
+                if (childTransform.gameObject.tag == "hat" && isItemUnlocked(selectedItemId))
                 {
                     Destroy(childTransform.gameObject);
                 }
@@ -448,6 +449,9 @@ public class CharacterSelect : MonoBehaviour
     public void ApplyHat(int index)
     {
         Debug.Log("Apply Hat called");
+
+        // A locked hat is only previewed, so the hat worn now goes back on the play heads.
+        int wornHat = PlayerPrefs.GetInt("SelectedHat", -1);
 
         //first, destroys other hats and spawn the selected character with no hats
         SelectCharacter(selectedTurtle);
@@ -497,6 +501,14 @@ public class CharacterSelect : MonoBehaviour
 					
 				//store the hat
 				UnityEngine.PlayerPrefs.SetInt("SelectedHat", index);
+        }
+        else if (wornHat != -1)
+        {
+            foreach (var actualHead in TurtleHeadsPlay)
+            {
+				positionHat(HatPrefabs[wornHat], actualHead);
+            }
+            UnityEngine.PlayerPrefs.SetInt("SelectedHat", wornHat);
         }
     }
 
@@ -552,8 +564,11 @@ public class CharacterSelect : MonoBehaviour
     {
         NotEnoughCoinsPopUp.gameObject.SetActive(false);
 
-        // This drops any locked preview and returns to the last unlocked turtle.
+        // This drops any locked preview and returns to the last unlocked turtle, with its hat.
+        int wornHat = PlayerPrefs.GetInt("SelectedHat", -1);
         SelectCharacter(selectedTurtle);
+        if (wornHat != -1)
+            ApplyHat(wornHat);
     }
 
 
@@ -700,8 +715,8 @@ public class CharacterSelect : MonoBehaviour
 		GameObject child0 = hatInstance.transform.GetChild(0).gameObject;
 		GameObject prefabChild0 = hatPrefab.transform.GetChild(0).gameObject;           
 		
-		// The prefab's own position values are used as the local offset under the head.
-		child0.transform.localPosition = new Vector3 (prefabChild0.transform.position.x, prefabChild0.transform.position.y, prefabChild0.transform.position.z);
+		//Set the Local position of the hat's first child, as it sits under the prefab's root
+		child0.transform.localPosition = new Vector3 (prefabChild0.transform.localPosition.x, prefabChild0.transform.localPosition.y, prefabChild0.transform.localPosition.z);
 		
 		//Set the Local Rotation of the hat
 		child0.transform.localRotation = Quaternion.Euler (prefabChild0.transform.localEulerAngles.x, prefabChild0.transform.localEulerAngles.y, prefabChild0.transform.localEulerAngles.z);

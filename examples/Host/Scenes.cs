@@ -101,7 +101,7 @@ public static class Scenes
             var hat = Obj("hat" + i, tag: "hat");
             hat.transform.position = new Vector3(0, 1.5f, 0.5f);
             hat.transform.localScale = new Vector3(0.5f, 0.5f, 0.5f);
-            Add<Renderer>(Obj("hatModel" + i, hat)).transform.position = new Vector3(0, 0.25f, 0);
+            Add<Renderer>(Obj("hatModel" + i, hat)).transform.localPosition = new Vector3(0, 0.25f, 0);
             return Engine.Asset(hat);
         });
 

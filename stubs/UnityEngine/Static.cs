@@ -61,6 +61,7 @@ namespace UnityEngine
         }
 
         public static int GetInt(string key) => values.TryGetValue(key, out int value) ? value : 0;
+        public static int GetInt(string key, int defaultValue) => values.TryGetValue(key, out int value) ? value : defaultValue;
 
         public static void SetInt(string key, int value)
         {
