@@ -211,6 +211,9 @@ public class AdsController : MonoBehaviour {
 		Chartboost.didCompleteRewardedVideo -= onRewardedVideoCompleted;
 		Chartboost.didFailToLoadInterstitial -= onAdLoadFailed;
 		Chartboost.didFailToLoadRewardedVideo -= onAdLoadFailed;
+
+		Chartboost.shouldDisplayInterstitial -= adStarted;
+		Chartboost.shouldDisplayRewardedVideo -= adStarted;
 	}
 
 	void onInterstitialAdEnded(CBLocation location) {
