@@ -79,7 +79,7 @@ public class PlayTests
         Assert.True(controller.spinParts.isPlaying);
         Assert.Equal(94.5f, ((Vector3)Play.Private(controller, "velocity")).y, 3);
         Assert.Equal(0, controller.howFast);
-        Assert.Equal(4, keeper.score);
+        Assert.Equal(2, keeper.score);
         play.Do("frames 1");
         Assert.Null(Play.Obj("spikey"));
         Assert.Null(Play.Obj("spikey2"));
@@ -100,7 +100,7 @@ public class PlayTests
         Assert.Null(Play.Obj("present"));
         Assert.NotNull(Play.Obj("crate"));
         Assert.False(Play.Get<iTweenEvent>("shareButton").playing);
-        play.Do("enter crate swordSlash\nframes 1");
+        play.Do("frames 12\nenter crate swordSlash\nframes 1");
         Assert.Equal(2, keeper.score);
         Assert.Null(Play.Obj("crate"));
         Assert.Equal(1, Clones("poof"));

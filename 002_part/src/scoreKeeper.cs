@@ -159,6 +159,7 @@ public class scoreKeeper : MonoBehaviour
 		if (this.canScore) {
 			// Each point adds the multiplier: after two flag calls multi is 3, so a point adds 3.
 			this.score += 1 * this.multi;
+			this.canScore = false;
 			this.scoring();
 			StartCoroutine(this.timer());
 		}
