@@ -74,8 +74,8 @@ public class WorldTests
         Assert.Equal(new byte[] { 137, 80, 78, 71, 13, 10, 26, 10 }, png.Take(8));
         Assert.Equal(8, png[19]);
         Assert.Equal(8, png[23]);
-        Assert.True(play.Printed("type=image/*"));
-        Assert.True(play.Printed("android.intent.extra.STREAM=file://" + file));
+        Assert.True(play.Printed("type=image/* flags=1"));
+        Assert.True(play.Printed("android.intent.extra.STREAM=content://com.example.game.fileprovider/files/ShareImage.png"));
     }
 
     [Fact]

@@ -90,19 +90,22 @@ public class ShareWrapper : MonoBehaviour {
 		intentObject.Call<AndroidJavaObject> ("putExtra", intentClass.GetStatic<string> ("EXTRA_TEXT"), sharingText);
 
 		//Second part of the share intent passes the filename as Android URI and sets it as extra stream
-		AndroidJavaClass uriClass = new AndroidJavaClass("android.net.Uri");
+		AndroidJavaClass providerClass = new AndroidJavaClass("androidx.core.content.FileProvider");
 		AndroidJavaClass fileClass = new AndroidJavaClass("java.io.File");
 		AndroidJavaObject fileObject = new AndroidJavaObject("java.io.File", file);
 
-		// Uri.fromFile points at the app's private persistentDataPath. Whether the chosen app can
-		// read it depends on the receiver.
-		AndroidJavaObject uriObject = uriClass.CallStatic<AndroidJavaObject>("fromFile", fileObject);
+		// A file URI into the app's private persistentDataPath is refused from Android 7 on, so the
+		// image goes out as a content URI of the app's FileProvider, which the build's manifest
+		// declares under the package name plus ".fileprovider", and the receiver is let read it.
+		AndroidJavaObject context = new AndroidJavaClass ("com.unity3d.player.UnityPlayer").GetStatic<AndroidJavaObject>("currentActivity");
+		AndroidJavaObject uriObject = providerClass.CallStatic<AndroidJavaObject>("getUriForFile", context, context.Call<string>("getPackageName") + ".fileprovider", fileObject);
 		bool fileExists = fileObject.Call<bool>("exists");
 		Debug.Log("File exist : " + fileExists);
 
 		if (fileExists) 
 		{
 			intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_STREAM"), uriObject);
+			intentObject.Call<AndroidJavaObject>("addFlags", intentClass.GetStatic<int>("FLAG_GRANT_READ_URI_PERMISSION"));
 		}
 
 		// create unity player activity object
