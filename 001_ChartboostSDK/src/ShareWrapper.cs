@@ -97,8 +97,10 @@ public class ShareWrapper : MonoBehaviour {
 		// A file URI into the app's private persistentDataPath is refused from Android 7 on, so the
 		// image goes out as a content URI of the app's FileProvider, which the build's manifest
 		// declares under the package name plus ".fileprovider", and the receiver is let read it.
-		AndroidJavaObject context = new AndroidJavaClass ("com.unity3d.player.UnityPlayer").GetStatic<AndroidJavaObject>("currentActivity");
-		AndroidJavaObject uriObject = providerClass.CallStatic<AndroidJavaObject>("getUriForFile", context, context.Call<string>("getPackageName") + ".fileprovider", fileObject);
+		// create unity player activity object
+		AndroidJavaClass unity = new AndroidJavaClass ("com.unity3d.player.UnityPlayer");
+		AndroidJavaObject currentActivity = unity.GetStatic<AndroidJavaObject>("currentActivity");
+		AndroidJavaObject uriObject = providerClass.CallStatic<AndroidJavaObject>("getUriForFile", currentActivity, currentActivity.Call<string>("getPackageName") + ".fileprovider", fileObject);
 		bool fileExists = fileObject.Call<bool>("exists");
 		Debug.Log("File exist : " + fileExists);
 
@@ -107,10 +109,6 @@ public class ShareWrapper : MonoBehaviour {
 			intentObject.Call<AndroidJavaObject>("putExtra", intentClass.GetStatic<string>("EXTRA_STREAM"), uriObject);
 			intentObject.Call<AndroidJavaObject>("addFlags", intentClass.GetStatic<int>("FLAG_GRANT_READ_URI_PERMISSION"));
 		}
-
-		// create unity player activity object
-		AndroidJavaClass unity = new AndroidJavaClass ("com.unity3d.player.UnityPlayer");
-		AndroidJavaObject currentActivity = unity.GetStatic<AndroidJavaObject>("currentActivity");
 
 		// start activity with share intent
 		currentActivity.Call ("startActivity", intentObject);
