@@ -1,9 +1,7 @@
 using System;
 using System.Collections;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class scoreKeeper : MonoBehaviour
@@ -66,15 +64,15 @@ public class scoreKeeper : MonoBehaviour
 		this.multiScoreObject.SetActive(false);
 		this.highScoreObject.SetActive(false);
 		this.score = 0;
-		if (!RuntimeServices.EqualityOperator(PlayerPrefs.GetInt("coins"), null)) {
+		if (PlayerPrefs.GetInt("coins") != null) {
 			this.coinScore = PlayerPrefs.GetInt("coins");
 		}
-		Debug.Log(RuntimeServices.op_Addition("coin score: ", PlayerPrefs.GetInt("coins")));
-		Debug.Log(RuntimeServices.op_Addition("coin score: ", this.coinScore));
-		this.coinsUiText.text = ((string)RuntimeServices.op_Addition("", this.coinScore));
-		this.scoreGUI.text = ((string)RuntimeServices.op_Addition("", this.score));
+		Debug.Log("coin score: " + PlayerPrefs.GetInt("coins"));
+		Debug.Log("coin score: " + this.coinScore);
+		this.coinsUiText.text = "" + this.coinScore;
+		this.scoreGUI.text = "" + this.score;
 		this.highScore = PlayerPrefs.GetInt("highScore");
-		this.highScoreGUI.text = ((string)RuntimeServices.op_Addition("", this.highScore));
+		this.highScoreGUI.text = "" + this.highScore;
 		yield return new WaitForSeconds(2.8f);
 	}
 
@@ -132,14 +130,14 @@ public class scoreKeeper : MonoBehaviour
 		this.multi++;
 		this.multiObject.SetActive(true);
 		this.multiScoreObject.SetActive(true);
-		this.multiGUI.text = ((string)RuntimeServices.op_Addition("multiplier x ", this.multi));
+		this.multiGUI.text = "multiplier x " + this.multi;
 		yield return new WaitForSeconds(3);
 		this.multiObject.SetActive(false);
 	}
 
 	public virtual void scoreCoin() {
 		this.coinScore = PlayerPrefs.GetInt("coins") + 1;
-		this.coinsUiText.text = ((string)RuntimeServices.op_Addition("", this.coinScore));
+		this.coinsUiText.text = "" + this.coinScore;
 		// Coins are saved on every pickup, so they are kept even if no death follows.
 		PlayerPrefs.SetInt("coins", this.coinScore);
 		this.collectSound.Play();
@@ -148,7 +146,7 @@ public class scoreKeeper : MonoBehaviour
 	public virtual void updateUI() {
 		// Rereads the saved total so coins changed elsewhere are shown.
 		this.coinScore = PlayerPrefs.GetInt("coins");
-		this.coinsUiText.text = ((string)RuntimeServices.op_Addition("", this.coinScore));
+		this.coinsUiText.text = "" + this.coinScore;
 	}
 
 	public virtual void scorePoint() {
@@ -171,10 +169,10 @@ public class scoreKeeper : MonoBehaviour
 	}
 
 	public virtual void scoring() {
-		this.scoreGUI.text = ((string)RuntimeServices.op_Addition("", this.score));
+		this.scoreGUI.text = "" + this.score;
 		if (this.score > this.highScore) {
 			this.highScore = this.score;
-			this.highScoreGUI.text = ((string)RuntimeServices.op_Addition("", this.highScore));
+			this.highScoreGUI.text = "" + this.highScore;
 			this.scoredNewHigh = true;
 		}
 	}
