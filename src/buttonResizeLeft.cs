@@ -17,35 +17,23 @@ public class buttonResizeLeft : MonoBehaviour
         {
             if (Screen.width == 1024)
             {
-                // pixelInset returns a Rect struct by value, so each edit goes to a copy that must
-                // be assigned back, or the change is lost.
+                // pixelInset returns a Rect struct by value, so the edits go to a copy that must be
+                // assigned back, or they are lost.
                 Rect rect = this.GetComponent<GUITexture>().pixelInset;
-                rect.x = this.GetComponent<GUITexture>().pixelInset.x + 420;
-                this.GetComponent<GUITexture>().pixelInset = rect;
-                rect = this.GetComponent<GUITexture>().pixelInset;
-                rect.y = this.GetComponent<GUITexture>().pixelInset.y + 140;
-                this.GetComponent<GUITexture>().pixelInset = rect;
-                rect = this.GetComponent<GUITexture>().pixelInset;
-                rect.width = this.GetComponent<GUITexture>().pixelInset.width + 55;
-                this.GetComponent<GUITexture>().pixelInset = rect;
-                rect = this.GetComponent<GUITexture>().pixelInset;
-                rect.height = this.GetComponent<GUITexture>().pixelInset.height + 55;
+                rect.x = rect.x + 420;
+                rect.y = rect.y + 140;
+                rect.width = rect.width + 55;
+                rect.height = rect.height + 55;
                 this.GetComponent<GUITexture>().pixelInset = rect;
             }
 
             if (Screen.width == 960)
             {
                 Rect rect = this.GetComponent<GUITexture>().pixelInset;
-                rect.x = this.GetComponent<GUITexture>().pixelInset.x + 350;
-                this.GetComponent<GUITexture>().pixelInset = rect;
-                rect = this.GetComponent<GUITexture>().pixelInset;
-                rect.y = this.GetComponent<GUITexture>().pixelInset.y + 20;
-                this.GetComponent<GUITexture>().pixelInset = rect;
-                rect = this.GetComponent<GUITexture>().pixelInset;
-                rect.width = this.GetComponent<GUITexture>().pixelInset.width + 85;
-                this.GetComponent<GUITexture>().pixelInset = rect;
-                rect = this.GetComponent<GUITexture>().pixelInset;
-                rect.height = this.GetComponent<GUITexture>().pixelInset.height + 85;
+                rect.x = rect.x + 350;
+                rect.y = rect.y + 20;
+                rect.width = rect.width + 85;
+                rect.height = rect.height + 85;
                 this.GetComponent<GUITexture>().pixelInset = rect;
             }
         }
@@ -58,32 +46,20 @@ public class buttonResizeLeft : MonoBehaviour
             {
                 // Width and height grow by the same amount, so a square button stays square.
                 Rect rect = this.GetComponent<GUITexture>().pixelInset;
-                rect.x = this.GetComponent<GUITexture>().pixelInset.x + 25;
-                this.GetComponent<GUITexture>().pixelInset = rect;
-                rect = this.GetComponent<GUITexture>().pixelInset;
-                rect.y = this.GetComponent<GUITexture>().pixelInset.y + 165;
-                this.GetComponent<GUITexture>().pixelInset = rect;
-                rect = this.GetComponent<GUITexture>().pixelInset;
-                rect.width = this.GetComponent<GUITexture>().pixelInset.width + 10;
-                this.GetComponent<GUITexture>().pixelInset = rect;
-                rect = this.GetComponent<GUITexture>().pixelInset;
-                rect.height = this.GetComponent<GUITexture>().pixelInset.height + 10;
+                rect.x = rect.x + 25;
+                rect.y = rect.y + 165;
+                rect.width = rect.width + 10;
+                rect.height = rect.height + 10;
                 this.GetComponent<GUITexture>().pixelInset = rect;
             }
 
             if (Screen.width == 960)
             {
                 Rect rect = this.GetComponent<GUITexture>().pixelInset;
-                rect.x = this.GetComponent<GUITexture>().pixelInset.x + 35;
-                this.GetComponent<GUITexture>().pixelInset = rect;
-                rect = this.GetComponent<GUITexture>().pixelInset;
-                rect.y = this.GetComponent<GUITexture>().pixelInset.y + 75;
-                this.GetComponent<GUITexture>().pixelInset = rect;
-                rect = this.GetComponent<GUITexture>().pixelInset;
-                rect.width = this.GetComponent<GUITexture>().pixelInset.width + 30;
-                this.GetComponent<GUITexture>().pixelInset = rect;
-                rect = this.GetComponent<GUITexture>().pixelInset;
-                rect.height = this.GetComponent<GUITexture>().pixelInset.height + 30;
+                rect.x = rect.x + 35;
+                rect.y = rect.y + 75;
+                rect.width = rect.width + 30;
+                rect.height = rect.height + 30;
                 this.GetComponent<GUITexture>().pixelInset = rect;
             }
         }
@@ -92,7 +68,7 @@ public class buttonResizeLeft : MonoBehaviour
         this.startingPosition = new Vector2(this.GetComponent<GUITexture>().pixelInset.x, this.GetComponent<GUITexture>().pixelInset.y);
         // Centre is the inset origin plus half its size. For example, x 100, y 40, width 50,
         // height 60 gives a centre of (125, 70).
-        this.startingScreenCenter = new Vector2(this.GetComponent<GUITexture>().pixelInset.x + this.GetComponent<GUITexture>().pixelInset.width * ((float)0.5), this.GetComponent<GUITexture>().pixelInset.y + this.GetComponent<GUITexture>().pixelInset.height * ((float)0.5));
+        this.startingScreenCenter = new Vector2(this.GetComponent<GUITexture>().pixelInset.x + this.GetComponent<GUITexture>().pixelInset.width * 0.5f, this.GetComponent<GUITexture>().pixelInset.y + this.GetComponent<GUITexture>().pixelInset.height * 0.5f);
     }
 
     public virtual void Main()
