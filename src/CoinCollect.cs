@@ -16,9 +16,8 @@ public class CoinCollect : MonoBehaviour {
 		if (other.gameObject.CompareTag ("Player"))
 		{
 			other.gameObject.SendMessage("scoreCoin", SendMessageOptions.DontRequireReceiver);
-			GameObject clone;
 			// The effect is spawned before the coin is destroyed so it still has this position.
-			clone = Instantiate(collectPart, transform.position, transform.rotation);
+			Instantiate(collectPart, transform.position, transform.rotation);
 			Destroy(gameObject);
 		}
 	}

@@ -40,8 +40,8 @@ public class PlatformController :  MonoBehaviour {
 	{
 		// Movement stays off until beginGame is received.
 		canMove=false;
-		thisTransform = transform.GetComponent(typeof(Transform)) as Transform;
-		character = GetComponent(typeof(CharacterController)) as CharacterController;
+		thisTransform = transform;
+		character = GetComponent<CharacterController>();
 		
 		this.coptor = false;
 	

@@ -115,8 +115,7 @@ public class coptor : MonoBehaviour  {
 		slicing = true;
 		
 		
-		Rigidbody clone;
-		clone = Instantiate(projectile, transform.position, transform.rotation) as Rigidbody;
+		Rigidbody clone = Instantiate(projectile, transform.position, transform.rotation);
 		clone.velocity = transform.TransformDirection(Vector3.right * blastSpeed);
 		woosh.Play();
 		yield return new WaitForSeconds (.3f);
@@ -132,8 +131,7 @@ public IEnumerator ninStar() {
 		
 		throwing = true;
 		
-		Rigidbody clone;
-		clone = Instantiate(projectile2, transform.position, transform.rotation) as Rigidbody;
+		Instantiate(projectile2, transform.position, transform.rotation);
 		yield return new WaitForSeconds (.4f);
 		throwing = false;
 		}

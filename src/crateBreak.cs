@@ -22,8 +22,7 @@ public class crateBreak : MonoBehaviour {
 			player.SendMessage("scorePoint", SendMessageOptions.DontRequireReceiver);
 			
 			
-			 GameObject clone;
-		clone = Instantiate(poof, transform.position, transform.rotation);
+		Instantiate(poof, transform.position, transform.rotation);
 			
 			
 			Destroy (this.gameObject);

@@ -17,15 +17,13 @@ public class headbreak : MonoBehaviour {
 		if(other.gameObject.CompareTag("breakBlock")) {
 			if(head) {
 				other.gameObject.SendMessage ("headBreak", SendMessageOptions.DontRequireReceiver);
-				PlatformController script1 = target.GetComponent<PlatformController>();
-				script1.stopJump();
+				target.GetComponent<PlatformController>().stopJump();
 			}
 		}
 		if(other.gameObject.CompareTag("baddie")) {
 			if(foot) {
 				other.gameObject.SendMessage ("snowball", damage, SendMessageOptions.DontRequireReceiver);
-				PlatformController script2 = target.GetComponent<PlatformController>();
-				script2.makeJump();
+				target.GetComponent<PlatformController>().makeJump();
 			}
 		}
 		if(other.gameObject.CompareTag("wall")) {

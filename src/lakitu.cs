@@ -73,10 +73,10 @@ public class lakitu : MonoBehaviour {
 	public virtual IEnumerator shoot2() {
 		Debug.Log("shooting TWO");
 		animationTarget.PlayAnim("open");
-		GameObject bomb2 = Instantiate(bombPrefab, transform.position, transform.rotation) as GameObject;
+		Instantiate(bombPrefab, transform.position, transform.rotation);
 		// The second bomb drops from wherever the flyer is 0.3 s later.
 		yield return new WaitForSeconds(0.3f);
-		GameObject bomb3 = Instantiate(bombPrefab, transform.position, transform.rotation) as GameObject;
+		Instantiate(bombPrefab, transform.position, transform.rotation);
 	}
 	
 	public virtual void flag() {

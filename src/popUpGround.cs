@@ -60,7 +60,7 @@ public class popUpGround : MonoBehaviour
         Vector3 coinObjectPosition = mainObject.transform.position;
         coinObjectPosition.y += 13.2f;
         yield return new WaitForSeconds(0.3f);
-        GameObject coinObject = (GameObject)Instantiate(coinPrefab, coinObjectPosition, Quaternion.identity);
+        Instantiate(coinPrefab, coinObjectPosition, Quaternion.identity);
     }
 
     public virtual void Main()

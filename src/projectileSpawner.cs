@@ -19,7 +19,7 @@ public class projectileSpawner : MonoBehaviour {
 	}
 	
 	public virtual void shoot1() {
-		Rigidbody instantiatedProjectile = Instantiate(projectile, transform.position, transform.rotation) as Rigidbody;
+		Instantiate(projectile, transform.position, transform.rotation);
 	}
 
 	/// <summary>

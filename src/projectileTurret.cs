@@ -23,7 +23,7 @@ public class projectileTurret : MonoBehaviour {
 	public virtual void shooting() {
 		// While shot is true the schedule keeps running but fires nothing.
 		if(!shot) {
-			Rigidbody instantiatedProjectile = Instantiate(projectile, transform.position, transform.rotation) as Rigidbody;
+			Instantiate(projectile, transform.position, transform.rotation);
 		}
 	}
 
@@ -36,6 +36,6 @@ public class projectileTurret : MonoBehaviour {
 	/// </summary>
 	public virtual void ShootOnce () {
 		bulletSound.Play();
-		Rigidbody instantiatedProjectile = Instantiate(projectile, transform.position, transform.rotation) as Rigidbody;
+		Instantiate(projectile, transform.position, transform.rotation);
 	}
 }

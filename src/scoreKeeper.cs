@@ -57,7 +57,7 @@ public class scoreKeeper : MonoBehaviour
 
 	public virtual IEnumerator Start() {
 		// The music and manager objects may not exist in the scene, so each use is guarded.
-		if (((bool)this.microManageObject)) {
+		if (this.microManageObject) {
 			this.microManageObject.SendMessage("cacheAd", SendMessageOptions.DontRequireReceiver);
 		}
 		this.multiObject.SetActive(false);
@@ -77,34 +77,28 @@ public class scoreKeeper : MonoBehaviour
 	}
 
 	public virtual void beginGame() {
-		if (true) {
-			Debug.Log("begin Game Called");
-			this.badguy.SendMessage("beginGame");
-			if (((bool)this.lobbyMusic)) {
-				this.lobbyMusic.SendMessage("stopMusic");
-			}
-			if (((bool)this.gameMusic)) {
-				this.gameMusic.SendMessage("playMusic");
-			}
-			this.gameObject.GetComponent<PlatformController>().beginGame();
-			var i = 0;
-			var x = this.touchStart;
-			for (var y = x.Length; i < y; i++) {
-				iTweenEvent.GetEvent(x[i], "moveOut").Play();
-			}
-			StartCoroutine(this.removeButtons());
-			this.PauseScript.SendMessage("beginGame");
-			this.characterMenu.SetActive(false);
+		Debug.Log("begin Game Called");
+		this.badguy.SendMessage("beginGame");
+		if (this.lobbyMusic) {
+			this.lobbyMusic.SendMessage("stopMusic");
 		}
+		if (this.gameMusic) {
+			this.gameMusic.SendMessage("playMusic");
+		}
+		this.gameObject.GetComponent<PlatformController>().beginGame();
+		foreach (GameObject button in this.touchStart) {
+			iTweenEvent.GetEvent(button, "moveOut").Play();
+		}
+		StartCoroutine(this.removeButtons());
+		this.PauseScript.SendMessage("beginGame");
+		this.characterMenu.SetActive(false);
 	}
 
 	public virtual IEnumerator removeButtons() {
 		// The delay lets the moveOut tweens play before the buttons are switched off.
 		yield return new WaitForSeconds(0.5f);
-		var a = 0;
-		var i = this.touchStart;
-		for (var x = i.Length; a < x; a++) {
-			i[a].SetActive(false);
+		foreach (GameObject button in this.touchStart) {
+			button.SetActive(false);
 		}
 	}
 
@@ -186,17 +180,17 @@ public class scoreKeeper : MonoBehaviour
 		this.badguy.SendMessage("death");
 		this.diedSound.Play();
 		this.deathMusic.Play();
-		if (((bool)this.lobbyMusic)) {
+		if (this.lobbyMusic) {
 			this.lobbyMusic.SendMessage("playDelayed");
 		}
-		if (((bool)this.gameMusic)) {
+		if (this.gameMusic) {
 			this.gameMusic.SendMessage("stopMusic");
 		}
-		if (((bool)this.microManageObject)) {
+		if (this.microManageObject) {
 			this.microManageObject.SendMessage("postScore1", SendMessageOptions.DontRequireReceiver);
 		}
-		var thedeathParticle = ((GameObject)UnityEngine.Object.Instantiate(this.deathParticle, this.transform.position, Quaternion.identity));
-		var theexplosion = ((GameObject)UnityEngine.Object.Instantiate(this.explosion, this.transform.position, Quaternion.identity));
+		Instantiate(this.deathParticle, this.transform.position, Quaternion.identity);
+		Instantiate(this.explosion, this.transform.position, Quaternion.identity);
 		// scoring runs again here so scoredNewHigh is current before it is checked below.
 		this.scoring();
 		GameObject.FindGameObjectWithTag("mainCanvas").GetComponent("DeathController").SendMessage("PerformDeathSequence");

@@ -17,7 +17,7 @@ public class snowball : MonoBehaviour
 
     public virtual void Start()
     {
-        thisTransform = (Transform)GetComponent(typeof(Transform));
+        thisTransform = transform;
     }
 
     /// <summary>

@@ -29,7 +29,7 @@ public class triggerZombie : MonoBehaviour
 
     public virtual void boom()
     {
-        GameObject poofInstance = (GameObject)Instantiate(poof, transform.position, Quaternion.identity);
+        Instantiate(poof, transform.position, Quaternion.identity);
         // Looks up "dude" by name on each call, so boom depends on an object with that exact name
         // existing.
         dude = GameObject.Find("dude");
