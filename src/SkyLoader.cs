@@ -71,8 +71,8 @@ public void dungeon()
 		// The dungeon look also removes every object tagged "strings", so switching back to
 		// another theme does not restore them.
 		var strings = GameObject.FindGameObjectsWithTag("strings");
-		foreach (GameObject ua in strings)
-        Destroy(ua);
+		foreach (GameObject stringObject in strings)
+        Destroy(stringObject);
 }
 
 }

@@ -46,7 +46,7 @@ public class ThemeControl : MonoBehaviour {
 		currTheme = themesEnum.DAY;
 		// Saved before updateTheme, so scripts reading the preference during the update see the
 		// new value.
-		PlayerPrefs.SetInt("theme", 0);
+		PlayerPrefs.SetInt("theme", (int)themesEnum.DAY);
 		updateTheme();
 		
 	}
@@ -55,7 +55,7 @@ public class ThemeControl : MonoBehaviour {
 	{
 		
 		currTheme = themesEnum.NIGHT;
-		PlayerPrefs.SetInt("theme", 1);
+		PlayerPrefs.SetInt("theme", (int)themesEnum.NIGHT);
 		updateTheme();
 		
 	}
@@ -63,14 +63,14 @@ public class ThemeControl : MonoBehaviour {
 	public void setCandy()
 	 {
 	 	currTheme = themesEnum.THEME_3;
-		PlayerPrefs.SetInt("theme", 2);
+		PlayerPrefs.SetInt("theme", (int)themesEnum.THEME_3);
 		updateTheme();
 	 }
 
 	public void setDungeon()
 	 {
 	 	currTheme = themesEnum.THEME_4;
-		PlayerPrefs.SetInt("theme", 3);
+		PlayerPrefs.SetInt("theme", (int)themesEnum.THEME_4);
 		updateTheme();
 	 }
 
@@ -78,9 +78,9 @@ public class ThemeControl : MonoBehaviour {
 	public void randomTheme()
 	{
 		// picks day or night at random
-		int ilol = (int) Random.Range(0.0f, 1.9f);
-		currTheme = (themesEnum)ilol;
-		PlayerPrefs.SetInt("theme", ilol);
+		int theme = (int) Random.Range(0.0f, 1.9f);
+		currTheme = (themesEnum)theme;
+		PlayerPrefs.SetInt("theme", theme);
 		updateTheme();
 	}
 

@@ -49,8 +49,8 @@ public class TurtleShell : MonoBehaviour {
 
 public void SwapShell (int i)
 {
-	// Index 3 (LAVA) selects night; every other shell selects day.
-	if (i == 3)themeController.setNight(); else themeController.setDay();
+	// LAVA selects night; every other shell selects day.
+	if (i == (int)shellEnum.LAVA)themeController.setNight(); else themeController.setDay();
 		//loop through the array of items in the list
 		for (int ct = 0; ct < shellMat.Length; ct++)
 		{

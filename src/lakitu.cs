@@ -111,11 +111,9 @@ public class lakitu : MonoBehaviour {
 	/// Every 3 s the flyer swings between 12 units right of the target and 1 unit left of it.
 	/// </summary>
 	public virtual void Switch () {
-		bool MyTrue = true;
-		
 		thatBoolean = !thatBoolean;
 		
-		if(thatBoolean == MyTrue)
+		if(thatBoolean == true)
 			xspace = 12;
 		if(thatBoolean == false)
 			xspace = -1;

@@ -11,12 +11,12 @@ public class menuMusic : MonoBehaviour {
 	/// </summary>
 	public virtual void Awake () {
 		
-		var gameMusic = GameObject.Find("menuMusic2"); 
+		var otherMenuMusic = GameObject.Find("menuMusic2"); 
 		var backgroundMusic = GameObject.Find("gameMusic"); 
 
 		if (backgroundMusic != null)
 			Destroy(backgroundMusic);
-		if (gameMusic)
+		if (otherMenuMusic)
 			Destroy(gameObject);
 		
 		DontDestroyOnLoad(gameObject);

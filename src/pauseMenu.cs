@@ -38,8 +38,8 @@ public class pauseMenu : MonoBehaviour {
 
 		// GetInt yields 0 for a missing key, so checkpoint retry appears only once checkPointSave
 		// has been set to 1.
-		var storedJump1 = PlayerPrefs.GetInt("checkPointSave");
-		if(storedJump1 == 1) {
+		var checkPointSave = PlayerPrefs.GetInt("checkPointSave");
+		if(checkPointSave == 1) {
 			retryCheckPointGUI.SetActiveRecursively(true);
 		}
 		
